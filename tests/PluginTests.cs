@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using Jotunn.Entities;
 using Jotunn.Managers;
@@ -54,6 +55,8 @@ namespace SyveVel.Tests
             Game.isModded = false;
             SyveVelPlugin.magicBundle = null;
             PieceManager.Instance.Pieces.Clear();
+            typeof(PrefabManager).GetField(nameof(PrefabManager.OnVanillaPrefabsAvailable), BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, null);
             Console.SetOut(log);
         }
 
@@ -101,6 +104,87 @@ namespace SyveVel.Tests
             Assert.NotNull(banner.GetComponent<WearNTear>());
             Assert.Equal("", log.ToString());
             FirePrefabsAvailable();
+        }
+
+        [Fact]
+        public void GroundBannersRegisterWithTheirRecipeAndWoodSounds()
+        {
+            LoadPlugin();
+            FirePrefabsAvailable();
+
+            AssertGroup(0, GroundNames, name => 2);
+        }
+
+        [Fact]
+        public void HangingBannersRegisterWithTheirRecipeAndWoodSounds()
+        {
+            LoadPlugin();
+            FirePrefabsAvailable();
+
+            AssertGroup(GroundNames.Length, HangingNames,
+                name => name == "mm_jonesland_hanging_banner" || name == "mm_jonestown_hanging_banner" ? 2 : 1);
+        }
+
+        [Fact]
+        public void BossBannersRegisterWithTheirRecipeAndWoodSounds()
+        {
+            LoadPlugin();
+            FirePrefabsAvailable();
+
+            AssertGroup(GroundNames.Length + HangingNames.Length, BossNames, name => 2);
+            Assert.Equal(53, PieceManager.Instance.Pieces.Count);
+            Assert.Equal("", log.ToString());
+        }
+
+        private void AssertGroup(int first, string[] names, Func<string, int> roundLogs)
+        {
+            var pieces = PieceManager.Instance.Pieces.Skip(first).Take(names.Length).ToList();
+            Assert.Equal(names, pieces.Select(piece => piece.PiecePrefab.name));
+            foreach (CustomPiece piece in pieces)
+            {
+                Assert.True(piece.FixReference);
+                Assert.Equal("_HammerPieceTable", piece.Config.PieceTable);
+                Assert.Equal("SyveVel", piece.Config.Category);
+                Assert.Equal("piece_workbench", piece.Config.CraftingStation);
+                Assert.Equal(
+                    new[] { ("RoundLog", roundLogs(piece.PiecePrefab.name), true), ("DeerHide", 1, true), ("LeatherScraps", 5, true) },
+                    piece.Config.Requirements.Select(requirement => (requirement.Item, requirement.Amount, requirement.Recover)));
+                WearNTear wearNTear = piece.PiecePrefab.GetComponent<WearNTear>();
+                Assert.Same(buildSound, piece.PiecePrefab.GetComponent<Piece>().m_placeEffect.m_effectPrefabs.Single().m_prefab);
+                Assert.Same(hitSound, wearNTear.m_hitEffect.m_effectPrefabs.Single().m_prefab);
+                Assert.Same(breakSound, wearNTear.m_destroyedEffect.m_effectPrefabs.Single().m_prefab);
+            }
+        }
+
+        /// <summary>
+        /// A broken prefab stops only its own group, from that prefab on, and only that group logs.
+        /// </summary>
+        [Theory]
+        [InlineData("mm_jonestown_hanging_banner", "", "Hanging Banners")]
+        [InlineData("mm_bonemass_banner", "mm_bonemass_banner Piece", "Boss Banners")]
+        public void ABrokenPrefabFailsOnlyItsOwnGroup(string broken, string brokenLine, string group)
+        {
+            LoadPlugin();
+            SyveVelPlugin.magicBundle = Bundle(line => line.StartsWith(broken + " ") ? brokenLine : line);
+            FirePrefabsAvailable();
+
+            string[] failing = new[] { GroundNames, HangingNames, BossNames }.Single(names => names.Contains(broken));
+            var expected = GroundNames.Concat(HangingNames).Concat(BossNames)
+                .Where(name => !failing.Contains(name) || Array.IndexOf(failing, name) < Array.IndexOf(failing, broken));
+            Assert.Equal(expected, PieceManager.Instance.Pieces.Select(piece => piece.PiecePrefab.name));
+            string[] errors = log.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries);
+            Assert.StartsWith($"[Error  : Jotunn] Exception caught while loading {group}: ", Assert.Single(errors));
+        }
+
+        [Fact]
+        public void ASecondFiringRegistersNothingMore()
+        {
+            LoadPlugin();
+            FirePrefabsAvailable();
+            FirePrefabsAvailable();
+
+            Assert.Equal(53, PieceManager.Instance.Pieces.Count);
+            Assert.Equal("", log.ToString());
         }
     }
 }
