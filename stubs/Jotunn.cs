@@ -57,13 +57,13 @@ namespace Jotunn.Utils
     [AttributeUsage(AttributeTargets.Class)]
     public class NetworkCompatibility : Attribute
     {
-        public CompatibilityLevel EnforceModOnClients { get; }
-        public VersionStrictness EnforceSameVersion { get; }
+        public CompatibilityLevel Level { get; }
+        public VersionStrictness Strictness { get; }
 
-        public NetworkCompatibility(CompatibilityLevel enforceModOnClients, VersionStrictness enforceSameVersion)
+        public NetworkCompatibility(CompatibilityLevel level, VersionStrictness strictness)
         {
-            EnforceModOnClients = enforceModOnClients;
-            EnforceSameVersion = enforceSameVersion;
+            Level = level;
+            Strictness = strictness;
         }
     }
 
