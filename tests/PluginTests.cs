@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Text;
 using Jotunn.Entities;
 using Jotunn.Managers;
-using SyveVel;
 using UnityEngine;
 using Xunit;
 
