@@ -102,7 +102,6 @@ namespace SyveVel.Tests
             Assert.NotNull(banner.GetComponent<Piece>());
             Assert.NotNull(banner.GetComponent<WearNTear>());
             Assert.Equal("", log.ToString());
-            FirePrefabsAvailable();
         }
 
         [Fact]
