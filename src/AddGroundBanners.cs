@@ -557,8 +557,8 @@ namespace SyveVel
     /// </summary>
     public static void AddPirateBanner1()
     {
-        GameObject mmpirateobanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_pirate1_banner");
-        var pieceBan = new CustomPiece(mmpirateobanner, true, new PieceConfig
+        GameObject mmpirate1banner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_pirate1_banner");
+        var pieceBan = new CustomPiece(mmpirate1banner, true, new PieceConfig
         {
             CraftingStation = "piece_workbench",
             PieceTable = "_HammerPieceTable",
@@ -570,8 +570,8 @@ namespace SyveVel
                 new RequirementConfig{ Item = "LeatherScraps", Amount = 5, Recover = true }
             }
         });
-        mmpirateobanner.GetComponent<Piece>().m_placeEffect = buildWood;
-        WearNTear component = mmpirateobanner.GetComponent<WearNTear>();
+        mmpirate1banner.GetComponent<Piece>().m_placeEffect = buildWood;
+        WearNTear component = mmpirate1banner.GetComponent<WearNTear>();
         component.m_destroyedEffect = breakWood;
         component.m_hitEffect = hitWood;
         PieceManager.Instance.AddPiece(pieceBan);
@@ -581,8 +581,8 @@ namespace SyveVel
     /// </summary>
     public static void AddPirateBanner2()
     {
-        GameObject mmpiratetbanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_pirate2_banner");
-        var pieceBan = new CustomPiece(mmpiratetbanner, true, new PieceConfig
+        GameObject mmpirate2banner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_pirate2_banner");
+        var pieceBan = new CustomPiece(mmpirate2banner, true, new PieceConfig
         {
             CraftingStation = "piece_workbench",
             PieceTable = "_HammerPieceTable",
@@ -594,21 +594,19 @@ namespace SyveVel
                 new RequirementConfig{ Item = "LeatherScraps", Amount = 5, Recover = true }
             }
         });
-        mmpiratetbanner.GetComponent<Piece>().m_placeEffect = buildWood;
-        WearNTear component = mmpiratetbanner.GetComponent<WearNTear>();
+        mmpirate2banner.GetComponent<Piece>().m_placeEffect = buildWood;
+        WearNTear component = mmpirate2banner.GetComponent<WearNTear>();
         component.m_destroyedEffect = breakWood;
         component.m_hitEffect = hitWood;
         PieceManager.Instance.AddPiece(pieceBan);
     }
     /// <summary>
-    /// Same pattern and recipe as AddDarkwoodBanner, for the bundle asset "mm_pirate3_banner". The
-    /// local variable shares its name with the one in AddPirateBanner2, but it is scoped to this
-    /// method alone.
+    /// Same pattern and recipe as AddDarkwoodBanner, for the bundle asset "mm_pirate3_banner".
     /// </summary>
     public static void AddPirateBanner3()
     {
-        GameObject mmpiratetbanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_pirate3_banner");
-        var pieceBan = new CustomPiece(mmpiratetbanner, true, new PieceConfig
+        GameObject mmpirate3banner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_pirate3_banner");
+        var pieceBan = new CustomPiece(mmpirate3banner, true, new PieceConfig
         {
             CraftingStation = "piece_workbench",
             PieceTable = "_HammerPieceTable",
@@ -620,20 +618,19 @@ namespace SyveVel
                 new RequirementConfig{ Item = "LeatherScraps", Amount = 5, Recover = true }
             }
         });
-        mmpiratetbanner.GetComponent<Piece>().m_placeEffect = buildWood;
-        WearNTear component = mmpiratetbanner.GetComponent<WearNTear>();
+        mmpirate3banner.GetComponent<Piece>().m_placeEffect = buildWood;
+        WearNTear component = mmpirate3banner.GetComponent<WearNTear>();
         component.m_destroyedEffect = breakWood;
         component.m_hitEffect = hitWood;
         PieceManager.Instance.AddPiece(pieceBan);
     }
     /// <summary>
-    /// Same pattern and recipe as AddDarkwoodBanner, for the bundle asset "mm_pirate4_banner". The
-    /// local variable is scoped to this method alone.
+    /// Same pattern and recipe as AddDarkwoodBanner, for the bundle asset "mm_pirate4_banner".
     /// </summary>
     public static void AddPirateBanner4()
     {
-        GameObject mmpiratetbanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_pirate4_banner");
-        var pieceBan = new CustomPiece(mmpiratetbanner, true, new PieceConfig
+        GameObject mmpirate4banner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_pirate4_banner");
+        var pieceBan = new CustomPiece(mmpirate4banner, true, new PieceConfig
         {
             CraftingStation = "piece_workbench",
             PieceTable = "_HammerPieceTable",
@@ -645,8 +642,8 @@ namespace SyveVel
                 new RequirementConfig{ Item = "LeatherScraps", Amount = 5, Recover = true }
             }
         });
-        mmpiratetbanner.GetComponent<Piece>().m_placeEffect = buildWood;
-        WearNTear component = mmpiratetbanner.GetComponent<WearNTear>();
+        mmpirate4banner.GetComponent<Piece>().m_placeEffect = buildWood;
+        WearNTear component = mmpirate4banner.GetComponent<WearNTear>();
         component.m_destroyedEffect = breakWood;
         component.m_hitEffect = hitWood;
         PieceManager.Instance.AddPiece(pieceBan);
