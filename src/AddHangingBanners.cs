@@ -96,11 +96,11 @@ namespace SyveVel
             // The name must match an asset in the bundle; if the bundle failed to load,
             // magicBundle is null and this throws, and the loader's catch then stops the remaining
             // banners.
-            GameObject myWood = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_darkwood_hanging_banner");
+            GameObject myBanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_darkwood_hanging_banner");
 
             // The second argument asks Jotunn to fix references in the prefab so its placeholder
             // links point to real game assets.
-            var myPiece = new CustomPiece(myWood, true, new PieceConfig
+            var myPiece = new CustomPiece(myBanner, true, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -115,10 +115,10 @@ namespace SyveVel
             
             // The sounds are set on the prefab itself, so every placed copy of this banner gets
             // them; this needs the prefab to carry a Piece component or it throws here.
-            myWood.GetComponent<Piece>().m_placeEffect = buildWood;
+            myBanner.GetComponent<Piece>().m_placeEffect = buildWood;
             // The hit and destroy sounds live on WearNTear, so the prefab also needs that
             // component or the next line throws.
-            WearNTear myWearNTear = myWood.GetComponent<WearNTear>();
+            WearNTear myWearNTear = myBanner.GetComponent<WearNTear>();
             myWearNTear.m_destroyedEffect = breakWood;
             myWearNTear.m_hitEffect = hitWood;
 
@@ -128,9 +128,9 @@ namespace SyveVel
         
     public static void AddDeadwoodBanner()
         {
-            GameObject myWood = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_deadwood_hanging_banner");
+            GameObject myBanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_deadwood_hanging_banner");
 
-            var myPiece = new CustomPiece(myWood, true, new PieceConfig
+            var myPiece = new CustomPiece(myBanner, true, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -143,8 +143,8 @@ namespace SyveVel
                 }
             });
             
-            myWood.GetComponent<Piece>().m_placeEffect = buildWood;
-            WearNTear myWearNTear = myWood.GetComponent<WearNTear>();
+            myBanner.GetComponent<Piece>().m_placeEffect = buildWood;
+            WearNTear myWearNTear = myBanner.GetComponent<WearNTear>();
             myWearNTear.m_destroyedEffect = breakWood;
             myWearNTear.m_hitEffect = hitWood;
 
@@ -153,9 +153,9 @@ namespace SyveVel
         
     public static void AddElmwoodBanner()
         {
-            GameObject myWood = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_elmwood_hanging_banner");
+            GameObject myBanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_elmwood_hanging_banner");
 
-            var myPiece = new CustomPiece(myWood, true, new PieceConfig
+            var myPiece = new CustomPiece(myBanner, true, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -168,8 +168,8 @@ namespace SyveVel
                 }
             });
             
-            myWood.GetComponent<Piece>().m_placeEffect = buildWood;
-            WearNTear myWearNTear = myWood.GetComponent<WearNTear>();
+            myBanner.GetComponent<Piece>().m_placeEffect = buildWood;
+            WearNTear myWearNTear = myBanner.GetComponent<WearNTear>();
             myWearNTear.m_destroyedEffect = breakWood;
             myWearNTear.m_hitEffect = hitWood;
 
@@ -178,9 +178,9 @@ namespace SyveVel
         
     public static void AddFrostwoodBanner()
         {
-            GameObject myWood = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_frostwood_hanging_banner");
+            GameObject myBanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_frostwood_hanging_banner");
 
-            var myPiece = new CustomPiece(myWood, true, new PieceConfig
+            var myPiece = new CustomPiece(myBanner, true, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -193,8 +193,8 @@ namespace SyveVel
                 }
             });
             
-            myWood.GetComponent<Piece>().m_placeEffect = buildWood;
-            WearNTear myWearNTear = myWood.GetComponent<WearNTear>();
+            myBanner.GetComponent<Piece>().m_placeEffect = buildWood;
+            WearNTear myWearNTear = myBanner.GetComponent<WearNTear>();
             myWearNTear.m_destroyedEffect = breakWood;
             myWearNTear.m_hitEffect = hitWood;
 
@@ -203,9 +203,9 @@ namespace SyveVel
         
     public static void AddMurkwoodBanner()
         {
-            GameObject myWood = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_murkwood_hanging_banner");
+            GameObject myBanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_murkwood_hanging_banner");
 
-            var myPiece = new CustomPiece(myWood, true, new PieceConfig
+            var myPiece = new CustomPiece(myBanner, true, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -218,8 +218,8 @@ namespace SyveVel
                 }
             });
             
-            myWood.GetComponent<Piece>().m_placeEffect = buildWood;
-            WearNTear myWearNTear = myWood.GetComponent<WearNTear>();
+            myBanner.GetComponent<Piece>().m_placeEffect = buildWood;
+            WearNTear myWearNTear = myBanner.GetComponent<WearNTear>();
             myWearNTear.m_destroyedEffect = breakWood;
             myWearNTear.m_hitEffect = hitWood;
 
@@ -228,9 +228,9 @@ namespace SyveVel
         
     public static void AddSyrinoBanner()
         {
-            GameObject myWood = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_syrino_hanging_banner");
+            GameObject myBanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_syrino_hanging_banner");
 
-            var myPiece = new CustomPiece(myWood, true, new PieceConfig
+            var myPiece = new CustomPiece(myBanner, true, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -243,8 +243,8 @@ namespace SyveVel
                 }
             });
             
-            myWood.GetComponent<Piece>().m_placeEffect = buildWood;
-            WearNTear myWearNTear = myWood.GetComponent<WearNTear>();
+            myBanner.GetComponent<Piece>().m_placeEffect = buildWood;
+            WearNTear myWearNTear = myBanner.GetComponent<WearNTear>();
             myWearNTear.m_destroyedEffect = breakWood;
             myWearNTear.m_hitEffect = hitWood;
 
@@ -253,9 +253,9 @@ namespace SyveVel
         
     public static void AddRedwoodBanner()
         {
-            GameObject myWood = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_redwood_hanging_banner");
+            GameObject myBanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_redwood_hanging_banner");
 
-            var myPiece = new CustomPiece(myWood, true, new PieceConfig
+            var myPiece = new CustomPiece(myBanner, true, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -268,8 +268,8 @@ namespace SyveVel
                 }
             });
             
-            myWood.GetComponent<Piece>().m_placeEffect = buildWood;
-            WearNTear myWearNTear = myWood.GetComponent<WearNTear>();
+            myBanner.GetComponent<Piece>().m_placeEffect = buildWood;
+            WearNTear myWearNTear = myBanner.GetComponent<WearNTear>();
             myWearNTear.m_destroyedEffect = breakWood;
             myWearNTear.m_hitEffect = hitWood;
             
@@ -278,9 +278,9 @@ namespace SyveVel
         
     public static void AddSakuraBanner()
         {
-            GameObject myWood = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_sakura_hanging_banner");
+            GameObject myBanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_sakura_hanging_banner");
 
-            var myPiece = new CustomPiece(myWood, true, new PieceConfig
+            var myPiece = new CustomPiece(myBanner, true, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -293,8 +293,8 @@ namespace SyveVel
                 }
             });
         
-            myWood.GetComponent<Piece>().m_placeEffect = buildWood;
-            WearNTear myWearNTear = myWood.GetComponent<WearNTear>();
+            myBanner.GetComponent<Piece>().m_placeEffect = buildWood;
+            WearNTear myWearNTear = myBanner.GetComponent<WearNTear>();
             myWearNTear.m_destroyedEffect = breakWood;
             myWearNTear.m_hitEffect = hitWood;
 
@@ -303,9 +303,9 @@ namespace SyveVel
         
     public static void AddWhitewoodBanner()
         {
-            GameObject myWood = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_whitewood_hanging_banner");
+            GameObject myBanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_whitewood_hanging_banner");
 
-            var myPiece = new CustomPiece(myWood, true, new PieceConfig
+            var myPiece = new CustomPiece(myBanner, true, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -318,8 +318,8 @@ namespace SyveVel
                 }
             });
         
-            myWood.GetComponent<Piece>().m_placeEffect = buildWood;
-            WearNTear myWearNTear = myWood.GetComponent<WearNTear>();
+            myBanner.GetComponent<Piece>().m_placeEffect = buildWood;
+            WearNTear myWearNTear = myBanner.GetComponent<WearNTear>();
             myWearNTear.m_destroyedEffect = breakWood;
             myWearNTear.m_hitEffect = hitWood;
 
@@ -328,9 +328,9 @@ namespace SyveVel
         
     public static void AddJJJBanner()
         {
-            GameObject myWood = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_jjj_hanging_banner");
+            GameObject myBanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_jjj_hanging_banner");
 
-            var myPiece = new CustomPiece(myWood, true, new PieceConfig
+            var myPiece = new CustomPiece(myBanner, true, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -343,8 +343,8 @@ namespace SyveVel
                 }
             });
         
-            myWood.GetComponent<Piece>().m_placeEffect = buildWood;
-            WearNTear myWearNTear = myWood.GetComponent<WearNTear>();
+            myBanner.GetComponent<Piece>().m_placeEffect = buildWood;
+            WearNTear myWearNTear = myBanner.GetComponent<WearNTear>();
             myWearNTear.m_destroyedEffect = breakWood;
             myWearNTear.m_hitEffect = hitWood;
 
@@ -353,10 +353,10 @@ namespace SyveVel
         
     public static void AddJoneslandBanner()
         {
-            GameObject myWood = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_jonesland_hanging_banner");
+            GameObject myBanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_jonesland_hanging_banner");
 
             // Jonesland needs two logs, unlike the one-log recipe of most other banners.
-            var myPiece = new CustomPiece(myWood, true, new PieceConfig
+            var myPiece = new CustomPiece(myBanner, true, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -369,8 +369,8 @@ namespace SyveVel
                 }
             });
             
-            myWood.GetComponent<Piece>().m_placeEffect = buildWood;
-            WearNTear myWearNTear = myWood.GetComponent<WearNTear>();
+            myBanner.GetComponent<Piece>().m_placeEffect = buildWood;
+            WearNTear myWearNTear = myBanner.GetComponent<WearNTear>();
             myWearNTear.m_destroyedEffect = breakWood;
             myWearNTear.m_hitEffect = hitWood;
 
@@ -379,10 +379,10 @@ namespace SyveVel
         
     public static void AddJonestownBanner()
         {
-            GameObject myWood = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_jonestown_hanging_banner");
+            GameObject myBanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_jonestown_hanging_banner");
 
             // Jonestown needs two logs, unlike the one-log recipe of most other banners.
-            var myPiece = new CustomPiece(myWood, true, new PieceConfig
+            var myPiece = new CustomPiece(myBanner, true, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -395,8 +395,8 @@ namespace SyveVel
                 }
             });
         
-            myWood.GetComponent<Piece>().m_placeEffect = buildWood;
-            WearNTear myWearNTear = myWood.GetComponent<WearNTear>();
+            myBanner.GetComponent<Piece>().m_placeEffect = buildWood;
+            WearNTear myWearNTear = myBanner.GetComponent<WearNTear>();
             myWearNTear.m_destroyedEffect = breakWood;
             myWearNTear.m_hitEffect = hitWood;
 
@@ -405,9 +405,9 @@ namespace SyveVel
         
     public static void AddSlayerBanner()
         {
-            GameObject myWood = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_slayer_hanging_banner");
+            GameObject myBanner = SyveVelPlugin.magicBundle.LoadAsset<GameObject>("mm_slayer_hanging_banner");
 
-            var myPiece = new CustomPiece(myWood, true, new PieceConfig
+            var myPiece = new CustomPiece(myBanner, true, new PieceConfig
             {
                 CraftingStation = "piece_workbench",
                 PieceTable = "_HammerPieceTable",
@@ -420,8 +420,8 @@ namespace SyveVel
                 }
             });
             
-            myWood.GetComponent<Piece>().m_placeEffect = buildWood;
-            WearNTear myWearNTear = myWood.GetComponent<WearNTear>();
+            myBanner.GetComponent<Piece>().m_placeEffect = buildWood;
+            WearNTear myWearNTear = myBanner.GetComponent<WearNTear>();
             myWearNTear.m_destroyedEffect = breakWood;
             myWearNTear.m_hitEffect = hitWood;
 
