@@ -59,14 +59,14 @@ namespace SyveVel
         // If a name is not found the lookup yields no prefab, and the list is still built around
         // that empty entry, so a misspelt name gives a banner with no sound rather than an error
         // here.
-        GameObject build_saw_wood_effect = PrefabManager.Cache.GetPrefab<GameObject>("sfx_build_hammer_wood");
+        GameObject wood_build_effect = PrefabManager.Cache.GetPrefab<GameObject>("sfx_build_hammer_wood");
         GameObject wood_break_effect = PrefabManager.Cache.GetPrefab<GameObject>("sfx_wood_break");
         GameObject wood_hit_effect = PrefabManager.Cache.GetPrefab<GameObject>("sfx_wood_hit");
         buildWood = new EffectList
         {
             m_effectPrefabs = new EffectList.EffectData[]
             {
-                new EffectList.EffectData { m_prefab = build_saw_wood_effect }
+                new EffectList.EffectData { m_prefab = wood_build_effect }
             }
         };
 
